@@ -56,6 +56,10 @@ namespace EBSApp
             BusinessLayer objBusinessLayer = new BusinessLayer();
            
             int i = objBusinessLayer.UpdateUsers(AutoId, txtEditUserName2.Text.Trim(), txtEditPassword2.Text.Trim(), ddlEditRole.SelectedValue,Status);
+            if (i == 0)
+            {
+                LblErrorMsg.Text = "Error on while save the record...";
+            }
             GridView1.EditIndex = -1;
             
             BindGrid();
@@ -82,6 +86,10 @@ namespace EBSApp
             AutoId = Convert.ToInt32(GridView1.DataKeys[e.RowIndex].Value.ToString());
             BusinessLayer objBusinessLayer = new BusinessLayer();
             int i = objBusinessLayer.DeleteUser(AutoId);
+            if (i == 0)
+            {
+                LblErrorMsg.Text = "Error on while delete the record...";
+            }
             BindGrid();
 
         }

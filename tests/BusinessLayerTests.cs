@@ -14,5 +14,11 @@ public class BusinessLayerTests
         Assert.Equal(2, businessLayer.CheckLogin(active, "secret"));
         Assert.Equal(0, businessLayer.CheckLogin(active, "wrong"));
         Assert.Equal(0, businessLayer.CheckLogin(inactive, "secret"));
+        // More calls than the connection pool holds (100): each call gives its connection back.
+        for (int i = 0; i <= 100; i++)
+        {
+            Assert.Equal(2, businessLayer.CheckLogin(active, "secret"));
+            businessLayer.GetuserDetails();
+        }
     }
 }

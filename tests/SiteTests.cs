@@ -32,6 +32,11 @@ public class SiteTests
         return Regex.Match(html, "Edit\\$(\\d+)[^\\n]*<td>" + userId + "</td>").Groups[1].Value;
     }
 
+    static string UpdateLink(string html)
+    {
+        return Regex.Match(html, "__doPostBack\\(&#39;([^&]*)&#39;,&#39;&#39;\\)\">Update").Groups[1].Value;
+    }
+
     string AddUser(string html, string userId, string password)
     {
         return PostBack("/User", html, "", "", "txtuserId", userId, "txtPassword", password, "ddlRole", "2", "ChkStatus", "on", "CmdSave", "Save");
@@ -82,7 +87,7 @@ public class SiteTests
         string userId = "e" + Guid.NewGuid(), changed = "c" + Guid.NewGuid();
         string html = AddUser(Get("/User"), userId, "pw");
         html = PostBack("/User", html, "ctl00$MainContent$GridView1", "Edit$" + Row(html, userId));
-        html = PostBack("/User", html, Regex.Match(html, "__doPostBack\\(&#39;([^&]*)&#39;,&#39;&#39;\\)\">Update").Groups[1].Value, "",
+        html = PostBack("/User", html, UpdateLink(html), "",
             "txtUserName", changed, "GridView1\\$ctl\\d+\\$txtPassword", "new", "GridView1\\$ctl\\d+\\$ddlRole", "1");
         Assert.Contains("<td>" + changed + "</td><td>new</td><td>1</td><td>False</td>", html);
         html = PostBack("/User", html, "ctl00$MainContent$GridView1", "Edit$" + Row(html, changed));
@@ -90,6 +95,12 @@ public class SiteTests
         html = PostBack("/User", html, "ctl00$MainContent$GridView1", "Cancel$" + Regex.Match(html, "Cancel\\$(\\d+)").Groups[1].Value);
         Assert.DoesNotContain("txtUserName", html);
         Assert.Contains("<td>" + changed + "</td><td>new</td><td>1</td><td>False</td>", html);
+        // A row deleted in another window while it is edited here: the update is refused and says so.
+        html = PostBack("/User", html, "ctl00$MainContent$GridView1", "Edit$" + Row(html, changed));
+        string other = Get("/User");
+        PostBack("/User", other, "ctl00$MainContent$GridView1", "Delete$" + Row(other, changed));
+        html = PostBack("/User", html, UpdateLink(html), "", "txtUserName", changed);
+        Assert.Contains("Error on while save the record...", html);
     }
 
     [Fact]

@@ -13,17 +13,19 @@ namespace EBSApp.BL
             {
                 int UserType = 0;
                 Connection objConnection = new Connection();
-                var conn = objConnection.CallConnection();
-                SqlCommand cmd = new SqlCommand("SP_LOGIN", conn);
-                cmd.CommandType = CommandType.StoredProcedure;
-                cmd.Parameters.AddWithValue("@Userid", username.Trim());
-                cmd.Parameters.AddWithValue("@Password", password.Trim());
-                using (SqlDataReader login = cmd.ExecuteReader())
+                using (var conn = objConnection.CallConnection())
+                using (SqlCommand cmd = new SqlCommand("SP_LOGIN", conn))
                 {
-                    if (login.HasRows == true)
+                    cmd.CommandType = CommandType.StoredProcedure;
+                    cmd.Parameters.AddWithValue("@Userid", username.Trim());
+                    cmd.Parameters.AddWithValue("@Password", password.Trim());
+                    using (SqlDataReader login = cmd.ExecuteReader())
                     {
-                        login.Read();
-                        UserType = Convert.ToInt32(login[0]);
+                        if (login.HasRows == true)
+                        {
+                            login.Read();
+                            UserType = Convert.ToInt32(login[0]);
+                        }
                     }
                 }
                 return UserType;
@@ -40,7 +42,7 @@ namespace EBSApp.BL
             {
                 int i = 0;
                 Connection objConnection = new Connection();
-                var conn = objConnection.CallConnection();
+                using (var conn = objConnection.CallConnection())
                 using (SqlCommand cmd = new SqlCommand("InsertUsers", conn))
                 {
                     cmd.CommandType = CommandType.StoredProcedure;
@@ -64,7 +66,7 @@ namespace EBSApp.BL
             {
                 int i = 0;
                 Connection objConnection = new Connection();
-                var conn = objConnection.CallConnection();
+                using (var conn = objConnection.CallConnection())
                 using (SqlCommand cmd = new SqlCommand("DeleteUser", conn))
                 {
                     cmd.CommandType = CommandType.StoredProcedure;
@@ -85,7 +87,7 @@ namespace EBSApp.BL
             {
                 int i = 0;
                 Connection objConnection = new Connection();
-                var conn = objConnection.CallConnection();
+                using (var conn = objConnection.CallConnection())
                 using (SqlCommand cmd = new SqlCommand("UpdateUsers", conn))
                 {
                     cmd.CommandType = CommandType.StoredProcedure;
@@ -110,15 +112,17 @@ namespace EBSApp.BL
         public DataTable GetuserDetails()
         {
             Connection objConnection = new Connection();
-            var conn = objConnection.CallConnection();
-            SqlCommand cmd;
-            cmd = new SqlCommand("SP_GETUSER_DETAILS", conn);
-            cmd.CommandType = CommandType.StoredProcedure;
-            using (SqlDataAdapter sda = new SqlDataAdapter(cmd))
+            using (var conn = objConnection.CallConnection())
             {
-                var dtbl = new DataTable();
-                sda.Fill(dtbl);
-                return dtbl;
+                SqlCommand cmd;
+                cmd = new SqlCommand("SP_GETUSER_DETAILS", conn);
+                cmd.CommandType = CommandType.StoredProcedure;
+                using (SqlDataAdapter sda = new SqlDataAdapter(cmd))
+                {
+                    var dtbl = new DataTable();
+                    sda.Fill(dtbl);
+                    return dtbl;
+                }
             }
         }
     }
