@@ -115,7 +115,7 @@ namespace EBSApp
                 LblErrorMsg.Text = "";
             }
             BusinessLayer objBusinessLayer = new BusinessLayer();
-            int i = objBusinessLayer.IsertUsers(txtuserId.Text.Trim(), txtPassword.Text.Trim(), ddlRole.SelectedValue, Status);
+            int i = objBusinessLayer.InsertUsers(txtuserId.Text.Trim(), txtPassword.Text.Trim(), ddlRole.SelectedValue, Status);
 
             if (i > 0)
             {

@@ -9,8 +9,8 @@ public class BusinessLayerTests
     {
         var businessLayer = new BusinessLayer();
         string active = "a" + Guid.NewGuid(), inactive = "i" + Guid.NewGuid();
-        businessLayer.IsertUsers(active, "secret", "2", true);
-        businessLayer.IsertUsers(inactive, "secret", "1", false);
+        businessLayer.InsertUsers(active, "secret", "2", true);
+        businessLayer.InsertUsers(inactive, "secret", "1", false);
         Assert.Equal(2, businessLayer.CheckLogin(active, "secret"));
         Assert.Equal(0, businessLayer.CheckLogin(active, "wrong"));
         Assert.Equal(0, businessLayer.CheckLogin(inactive, "secret"));

@@ -36,7 +36,7 @@ namespace EBSApp.BL
             }
         }
 
-        public int IsertUsers(string UserId, string Password, string Role, bool Status)
+        public int InsertUsers(string UserId, string Password, string Role, bool Status)
         {
             try
             {
