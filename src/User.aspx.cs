@@ -41,8 +41,8 @@ namespace EBSApp
         {
             int AutoId;
             AutoId = Convert.ToInt32(GridView1.DataKeys[e.RowIndex].Value.ToString());
-            TextBox txtEditUserName2 = (TextBox)GridView1.Rows[e.RowIndex].FindControl("txtUserName");
-            TextBox txtEditPassword2 = (TextBox)GridView1.Rows[e.RowIndex].FindControl("txtPassword");
+            TextBox txtEditUserName = (TextBox)GridView1.Rows[e.RowIndex].FindControl("txtUserName");
+            TextBox txtEditPassword = (TextBox)GridView1.Rows[e.RowIndex].FindControl("txtPassword");
             DropDownList ddlEditRole = (DropDownList)GridView1.Rows[e.RowIndex].FindControl("ddlRole");
             string role = ddlEditRole.SelectedValue;
 
@@ -55,7 +55,7 @@ namespace EBSApp
             }
             BusinessLayer objBusinessLayer = new BusinessLayer();
            
-            int i = objBusinessLayer.UpdateUsers(AutoId, txtEditUserName2.Text.Trim(), txtEditPassword2.Text.Trim(), ddlEditRole.SelectedValue,Status);
+            int i = objBusinessLayer.UpdateUsers(AutoId, txtEditUserName.Text.Trim(), txtEditPassword.Text.Trim(), ddlEditRole.SelectedValue,Status);
             if (i == 0)
             {
                 LblErrorMsg.Text = "Error on while save the record...";
