@@ -44,7 +44,6 @@ namespace EBSApp
             TextBox txtEditUserName = (TextBox)GridView1.Rows[e.RowIndex].FindControl("txtUserName");
             TextBox txtEditPassword = (TextBox)GridView1.Rows[e.RowIndex].FindControl("txtPassword");
             DropDownList ddlEditRole = (DropDownList)GridView1.Rows[e.RowIndex].FindControl("ddlRole");
-            string role = ddlEditRole.SelectedValue;
 
 
             CheckBox ChkEditStatus = (CheckBox)GridView1.Rows[e.RowIndex].FindControl("chkEditStatus");
